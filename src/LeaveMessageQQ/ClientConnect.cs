@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.IO;
 using System.Net.Sockets;
 using System.Text;
@@ -51,8 +50,8 @@ namespace LeaveMessageQQ
         /// </summary>
         private ClientConnect()
         {
-            _serverIp = ConfigurationManager.AppSettings["ServerIp"];
-            _serverPort = Convert.ToInt32(ConfigurationManager.AppSettings["ServerPort"]);
+            _serverIp = LeaveMessageCommonFun.GetAppSetting("ServerIp");
+            _serverPort = Convert.ToInt32(LeaveMessageCommonFun.GetAppSetting("ServerPort"));
         }
 
         #region 【方法】 获取唯一实例

@@ -66,7 +66,22 @@ namespace LeaveMessageQQ
         /// <returns>推广编号</returns>
         public static string GetExtensionId()
         {
-            return ConfigurationManager.AppSettings["ExtensionId"] ?? "";
+            return GetAppSetting("ExtensionId") ?? "";
+        }
+        #endregion
+
+        #region 【方法】 读取配置
+        /// <summary>
+        /// 读取程序配置文件appSettings中的一项，没有时为null。
+        /// 直接打开配置文件：Mono下用过System.Web后ConfigurationManager.AppSettings可能读不到它
+        /// </summary>
+        /// <param name="key">键</param>
+        /// <returns>值</returns>
+        internal static string GetAppSetting(string key)
+        {
+            KeyValueConfigurationElement setting =
+                ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[key];
+            return setting == null ? null : setting.Value;
         }
         #endregion
     }
