@@ -154,14 +154,13 @@ namespace Server
             Dictionary<string, object> json = type == 104 || type == 108
                 ? null : new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(text);
             string qq = json == null ? text : (string)(json.ContainsKey("Qq") ? json["Qq"] : json["QQ"]);
-            bool first = !Users.ContainsKey(qq);
             UserState user = Users.GetOrAdd(qq, key => new UserState());
             string answer = null;
             string changed;
             switch (type)
             {
                 case 103:
-                    if (first)
+                    if (string.IsNullOrEmpty(user.Referrer))
                         user.Referrer = (string)json["ErrorStr"];
                     answer = user.Score.ToString();
                     changed = "referrer " + user.Referrer + ", score " + answer;
