@@ -33,11 +33,12 @@ namespace Example
             setting.QQ = qq;
             setting.PassWord = SecurityHelper.GetStringMD5("password");
             string dir = AppDomain.CurrentDomain.BaseDirectory + "Setting\\" + qq;
+            string file = dir + "\\setting.bin";
             Tools.CreateDir(dir);
-            Tools.BinarySerializer(setting, dir + "\\setting.bin");
-            SettingMode loaded = Tools.BinaryDeserialize<SettingMode>(dir + "\\setting.bin");
+            Tools.BinarySerializer(setting, file);
+            SettingMode loaded = Tools.BinaryDeserialize<SettingMode>(file);
             Console.WriteLine("设置: QQ " + loaded.QQ + ", 密码MD5 " + loaded.PassWord);
-            Console.WriteLine("设置文件MD5: " + SecurityHelper.GetMD5(dir + "\\setting.bin"));
+            Console.WriteLine("设置文件MD5: " + SecurityHelper.GetMD5(file));
 
             LeaveMessageCommonFun.LoginLocal.UserQq = qq;
             LeaveMessageCommonFun.LoginLocal.Cookie = args[1];
