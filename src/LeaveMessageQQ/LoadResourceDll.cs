@@ -30,12 +30,11 @@ namespace LeaveMessageQQ
             string key = new AssemblyName(args.Name).FullName;
             if (Dlls.TryGetValue(key, out assembly) && assembly != null)
             {
-                // Each embedded assembly is handed out once. A second request for the same name
-                // ends in DllNotFoundException.
-                Dlls[key] = null;
+                // Each request for an embedded assembly is answered, a repeated one too.
                 return assembly;
             }
-            throw new DllNotFoundException(key);
+            // Names that are not embedded are left to the runtime and the other handlers.
+            return null;
         }
 
         /// <summary>
@@ -60,9 +59,12 @@ namespace LeaveMessageQQ
                 {
                     try
                     {
-                        Stream stream = mainAssembly.GetManifestResourceStream(resource);
-                        byte[] dllBytes = new byte[stream.Length];
-                        stream.Read(dllBytes, 0, (int)stream.Length);
+                        byte[] dllBytes;
+                        using (Stream stream = mainAssembly.GetManifestResourceStream(resource))
+                        {
+                            dllBytes = new byte[stream.Length];
+                            stream.Read(dllBytes, 0, (int)stream.Length);
+                        }
                         Assembly assembly = System.Reflection.Assembly.Load(dllBytes);
                         // When two resources share a full name, the first one loaded is kept.
                         if (Dlls.ContainsKey(assembly.FullName))

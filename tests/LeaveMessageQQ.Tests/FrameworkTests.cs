@@ -24,9 +24,9 @@ namespace LeaveMessageQQ.Tests
         }
 
         [Fact]
-        public void Md5OfMissingFileGivesTheExceptionText()
+        public void Md5OfMissingFileIsNull()
         {
-            Assert.Contains("FileNotFoundException", SecurityHelper.GetMD5(Path.Combine(Path.GetTempPath(), "no-such-file.bin")));
+            Assert.Null(SecurityHelper.GetMD5(Path.Combine(Path.GetTempPath(), "no-such-file.bin")));
         }
 
         [Fact]

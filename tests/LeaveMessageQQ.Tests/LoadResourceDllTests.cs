@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using Framework.Utility;
 using Xunit;
@@ -29,6 +31,19 @@ namespace LeaveMessageQQ.Tests
                 process.WaitForExit();
                 Assert.Contains("设置文件MD5: " + SecurityHelper.GetMD5(Path.Combine(dir, "Setting", "20001", "setting.bin")), output);
             }
+        }
+
+        [Fact]
+        public void EmbeddedDllIsHandedOutEveryTimeAndOtherNamesGetNull()
+        {
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Static;
+            Assembly framework = typeof(Tools).Assembly;
+            ((Dictionary<string, Assembly>)typeof(LoadResourceDll).GetField("Dlls", flags).GetValue(null))[framework.FullName] = framework;
+            MethodInfo resolve = typeof(LoadResourceDll).GetMethod("AssemblyResolve", flags);
+            object[] request = { null, new ResolveEventArgs(framework.FullName) };
+            Assert.Same(framework, resolve.Invoke(null, request));
+            Assert.Same(framework, resolve.Invoke(null, request));
+            Assert.Null(resolve.Invoke(null, new object[] { null, new ResolveEventArgs("Framework.resources, Culture=zh-CN") }));
         }
     }
 }

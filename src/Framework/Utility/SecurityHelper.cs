@@ -50,9 +50,9 @@ namespace Framework.Utility
                    return GetMD5(stream);
                }
            }
-           catch (System.Exception ex)
+           catch (System.Exception)
            {
-               return ex.ToString();
+               return null;
            }
 
        }
