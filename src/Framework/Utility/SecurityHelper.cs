@@ -22,11 +22,11 @@ namespace Framework.Utility
        public static string GetStringMD5(string text)
        {
            MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
-           byte[] T = md5.ComputeHash(System.Text.Encoding.Default.GetBytes(text));
+           byte[] hash_byte = md5.ComputeHash(System.Text.Encoding.Default.GetBytes(text));
            System.Text.StringBuilder sb = new System.Text.StringBuilder();
-           for (int i = 0; i < T.Length; ++i)
+           for (int i = 0; i < hash_byte.Length; ++i)
            {
-               sb.AppendFormat("{0:x2}", T[i]);
+               sb.AppendFormat("{0:x2}", hash_byte[i]);
            }
 
            return sb.ToString();
